@@ -122,7 +122,7 @@ namespace CI_110
 				txtOutputFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures) + "\\CI-110\\";
 			}
 
-			if (Directory.Exists(Properties.Settings.Default.SettingsFile))
+			if (File.Exists(Properties.Settings.Default.SettingsFile))
 			{
 				txtSettingsFile.Text = Properties.Settings.Default.SettingsFile;
 			}

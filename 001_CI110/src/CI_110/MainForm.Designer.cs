@@ -1189,6 +1189,7 @@ namespace CI_110
             this.txtLocationTag.Size = new System.Drawing.Size(457, 40);
             this.txtLocationTag.TabIndex = 497;
             this.txtLocationTag.Click += new System.EventHandler(this.txtLocationTag_Click_1);
+            this.txtLocationTag.TextChanged += new System.EventHandler(this.txtLocationTag_TextChanged);
             // 
             // trkLatitude
             // 

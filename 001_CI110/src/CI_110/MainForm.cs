@@ -263,6 +263,7 @@ namespace CI_110
         private PictureBox picRecordImage;
         private PictureBox picGPS2;
         private bool picGPSEnabled;
+        private RENTELIO.AudioSampleGrabber AudioSampleGrabber = RENTELIO.AudioSampleGrabber.Instance;
 
         #endregion Fields 
     }

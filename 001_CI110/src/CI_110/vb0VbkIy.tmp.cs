@@ -376,6 +376,10 @@ namespace CI_110
         /// </summary>
         private string readSettingsField(string aFileData, string aField)
         {
+            if (aFileData.IndexOf(aField) == -1)
+            {
+                throw new FormatException("Missing settings field: " + aField);
+            }
             int index = aFileData.IndexOf(aField) + aField.Length;
             int count = aFileData.IndexOf("\r", index) - index;
             return aFileData.Substring(index, count);

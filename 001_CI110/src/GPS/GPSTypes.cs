@@ -16,6 +16,34 @@ namespace GPS
     }
 
     /// <summary>
+    /// GPGGA - Global Positioning System Fix Data
+    /// </summary>
+    public class GPGGAData
+    {
+        public GPSQuality GPSQuality;
+        public double Altitude;
+        public int NumberOfSatellitesInUse;
+    }
+
+    /// <summary>
+    /// GPRMC - Recommended Minimum Specific GNSS Data. Latitude and Longitude are decimal degrees,
+    /// negative to the south and west.
+    /// </summary>
+    public class GPRMCData
+    {
+        public double Latitude;
+        public double Longitude;
+    }
+
+    /// <summary>
+    /// GPGSV - Satellites in View, keyed by PRN. GPGSA sentences set Used.
+    /// </summary>
+    public class GPGSVData
+    {
+        public Satellites Satellites = new Satellites();
+    }
+
+    /// <summary>
     /// NMEA Parser States.
     /// </summary>
     public enum NMEAState : int
