@@ -113,5 +113,40 @@ namespace CI_110.Tests
             Assert.Equal(flecksZero + flecksSpan * 25, TestApp.Get<double>(form, "m_SunFlecks"), 6);
             form.Close();
         }
+
+        [Fact]
+        public void ParJumpOnTheTabAtIndexOneTakesADelayedPicture()
+        {
+            MainForm form = TestApp.NewForm();
+            Properties.Settings.Default.ButtonTriggerEnabled = true;
+            Properties.Settings.Default.ButtonTriggerMinValue = 300;
+            Properties.Settings.Default.ButtonTriggerMaxValue = 1500;
+            TestApp.Call(form, "refreshFlecksSettings_Tick", null, EventArgs.Empty);
+
+            // PAR span 20 of ci110.cfg: 10 % of full scale reads 200, 60 % reads 1200.
+            foreach (int tab in new int[] { 0, 1 })
+            {
+                TestApp.Set(form, "CurrentTab", tab);
+                foreach (short level in new short[] { 3277, 19661 })
+                {
+                    byte[] sample = new byte[96000];
+                    for (int i = 0; i < sample.Length; i += 4)
+                    {
+                        sample[i] = (byte)level;
+                        sample[i + 1] = (byte)(level >> 8);
+                    }
+                    form.RefreshFlecks = true;
+                    TestApp.Set(TestApp.Get<object>(form, "AudioSampleGrabber"), "buffer", sample);
+                    TestApp.Call(form, "AudioSampleGrabber_DataReceived", null, EventArgs.Empty);
+                }
+                Assert.Equal(tab == 1, TestApp.Get<bool>(form, "takeDelayedPicture"));
+            }
+
+            Assert.False(form.RefreshFlecks);
+            TestApp.Call(form, "snapPicture_Tick", null, EventArgs.Empty);
+            Assert.NotEqual("0.0000", TestApp.Get<Label>(form, "lblGapFractionValue").Text);
+            Assert.True(form.RefreshFlecks);
+            form.Close();
+        }
     }
 }
