@@ -25,7 +25,7 @@ display() {
 case "${1:-}" in
 test)
     apt-get update
-    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libgdiplus xvfb xauth xdotool socat libxml2-utils
+    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libgdiplus xvfb xauth socat
     make -C "$ROOT/stubs"
     dotnet build "$ROOT/002_ExeArgsTest/ExeArgsTest.csproj"
     registry

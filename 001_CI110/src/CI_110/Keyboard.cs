@@ -37,12 +37,12 @@ namespace CI_110
                 for (int column = 0; column < keyRows[row].Length; column++)
                 {
                     string key = keyRows[row][column].ToString();
-                    AddKey("btnKey" + key, key, key, 12 + column * 80, 76 + row * 76, 76, new EventHandler(this.key_Click));
+                    AddKey(this, "btnKey" + key, key, 12 + column * 80, 76 + row * 76, 76, 72, new EventHandler(this.key_Click)).Tag = key;
                 }
             }
-            AddKey("btnBackspace", "Backspace", null, 812, 76, 156, new EventHandler(this.btnBackspace_Click));
-            AddKey("btnSpace", "Space", " ", 172, 380, 476, new EventHandler(this.key_Click));
-            AddKey("btnClose", "Close", null, 812, 380, 156, null).DialogResult = DialogResult.OK;
+            AddKey(this, "btnBackspace", "Backspace", 812, 76, 156, 72, new EventHandler(this.btnBackspace_Click));
+            AddKey(this, "btnSpace", "Space", 172, 380, 476, 72, new EventHandler(this.key_Click)).Tag = " ";
+            AddKey(this, "btnClose", "Close", 812, 380, 156, 72, null).DialogResult = DialogResult.OK;
 
             this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
@@ -57,22 +57,24 @@ namespace CI_110
             this.Text = title;
         }
 
-        private Button AddKey(string name, string text, string typed, int x, int y, int width, EventHandler click)
+        /// <summary>
+        /// Adds one big key to a form; the Keypad makes its keys the same way.
+        /// </summary>
+        internal static Button AddKey(Form form, string name, string text, int x, int y, int width, int height, EventHandler click)
         {
             Button key = new Button();
             key.BackColor = System.Drawing.SystemColors.Control;
             key.Font = new System.Drawing.Font("Tahoma", 20F);
             key.Location = new System.Drawing.Point(x, y);
             key.Name = name;
-            key.Size = new System.Drawing.Size(width, 72);
+            key.Size = new System.Drawing.Size(width, height);
             key.TabStop = false;
-            key.Tag = typed;
             key.Text = text;
             if (click != null)
             {
                 key.Click += click;
             }
-            this.Controls.Add(key);
+            form.Controls.Add(key);
             return key;
         }
 

@@ -37,12 +37,12 @@ namespace CI_110
 
             for (int i = 0; i < keys.Length; i++)
             {
-                AddKey("btnKey" + keys[i], keys[i], 12 + (i % 3) * 100, 80 + (i / 3) * 80, 96, 76, new EventHandler(this.key_Click));
+                Keyboard.AddKey(this, "btnKey" + keys[i], keys[i], 12 + (i % 3) * 100, 80 + (i / 3) * 80, 96, 76, new EventHandler(this.key_Click));
             }
-            AddKey("btnBackspace", "Back", 312, 80, 120, 76, new EventHandler(this.btnBackspace_Click));
-            Button btnOK = AddKey("btnOK", "OK", 312, 160, 120, 156, null);
+            Keyboard.AddKey(this, "btnBackspace", "Back", 312, 80, 120, 76, new EventHandler(this.btnBackspace_Click));
+            Button btnOK = Keyboard.AddKey(this, "btnOK", "OK", 312, 160, 120, 156, null);
             btnOK.DialogResult = DialogResult.OK;
-            Button btnCancel = AddKey("btnCancel", "Cancel", 312, 320, 120, 76, null);
+            Button btnCancel = Keyboard.AddKey(this, "btnCancel", "Cancel", 312, 320, 120, 76, null);
             btnCancel.DialogResult = DialogResult.Cancel;
 
             this.AcceptButton = btnOK;
@@ -58,24 +58,6 @@ namespace CI_110
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = trackBar.Title;
-        }
-
-        private Button AddKey(string name, string text, int x, int y, int width, int height, EventHandler click)
-        {
-            Button key = new Button();
-            key.BackColor = System.Drawing.SystemColors.Control;
-            key.Font = new System.Drawing.Font("Tahoma", 20F);
-            key.Location = new System.Drawing.Point(x, y);
-            key.Name = name;
-            key.Size = new System.Drawing.Size(width, height);
-            key.TabStop = false;
-            key.Text = text;
-            if (click != null)
-            {
-                key.Click += click;
-            }
-            this.Controls.Add(key);
-            return key;
         }
 
         private void key_Click(object sender, EventArgs e)

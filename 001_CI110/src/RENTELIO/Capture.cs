@@ -162,25 +162,11 @@ namespace RENTELIO
 
                 SetVideoFormat(capGraph, capFilter, aWidth, aHeight, aBPP);
 
-                ISampleGrabber sampGrabber = (ISampleGrabber)new SampleGrabber();
                 AMMediaType media = new AMMediaType();
                 media.majorType = MediaType.Video;
                 media.subType = MediaSubType.RGB24;
                 media.formatType = FormatType.VideoInfo;
-                hr = sampGrabber.SetMediaType(media);
-                DsError.ThrowExceptionForHR(hr);
-                DsUtils.FreeAMMediaType(media);
-
-                hr = sampGrabber.SetCallback(this, 1);
-                DsError.ThrowExceptionForHR(hr);
-                hr = m_VideoGraph.AddFilter((IBaseFilter)sampGrabber, "Video Grabber");
-                DsError.ThrowExceptionForHR(hr);
-
-                // The grabber is the end of the stream; its output stays unconnected.
-                hr = capGraph.RenderStream(PinCategory.Capture, MediaType.Video, capFilter, null, (IBaseFilter)sampGrabber);
-                DsError.ThrowExceptionForHR(hr);
-
-                SaveSizeInfo(sampGrabber);
+                SaveSizeInfo(AddGrabber(m_VideoGraph, capGraph, capFilter, media, this, "Video Grabber"));
             }
             finally
             {
@@ -202,26 +188,38 @@ namespace RENTELIO
                 hr = m_AudioGraph.AddFilter(capFilter, aDevice.Name);
                 DsError.ThrowExceptionForHR(hr);
 
-                ISampleGrabber sampGrabber = (ISampleGrabber)new SampleGrabber();
                 AMMediaType media = new AMMediaType();
                 media.majorType = MediaType.Audio;
                 media.subType = MediaSubType.PCM;
-                hr = sampGrabber.SetMediaType(media);
-                DsError.ThrowExceptionForHR(hr);
-                DsUtils.FreeAMMediaType(media);
-
-                hr = sampGrabber.SetCallback(AudioSampleGrabber.Instance, 1);
-                DsError.ThrowExceptionForHR(hr);
-                hr = m_AudioGraph.AddFilter((IBaseFilter)sampGrabber, "Audio Grabber");
-                DsError.ThrowExceptionForHR(hr);
-
-                hr = capGraph.RenderStream(PinCategory.Capture, MediaType.Audio, capFilter, null, (IBaseFilter)sampGrabber);
-                DsError.ThrowExceptionForHR(hr);
+                AddGrabber(m_AudioGraph, capGraph, capFilter, media, AudioSampleGrabber.Instance, "Audio Grabber");
             }
             finally
             {
                 ReleaseObject(capGraph);
             }
+        }
+
+        /// <summary>
+        /// Adds a sample grabber for the media type (which it frees) behind the capture filter and
+        /// hands its buffers to the callback. The grabber is the end of the stream; its output stays
+        /// unconnected.
+        /// </summary>
+        private static ISampleGrabber AddGrabber(IGraphBuilder aGraph, ICaptureGraphBuilder2 aCapGraph, IBaseFilter aCapFilter, AMMediaType aMedia, ISampleGrabberCB aCallback, string aName)
+        {
+            ISampleGrabber sampGrabber = (ISampleGrabber)new SampleGrabber();
+            int hr = sampGrabber.SetMediaType(aMedia);
+            DsError.ThrowExceptionForHR(hr);
+            Guid majorType = aMedia.majorType;
+            DsUtils.FreeAMMediaType(aMedia);
+
+            hr = sampGrabber.SetCallback(aCallback, 1);
+            DsError.ThrowExceptionForHR(hr);
+            hr = aGraph.AddFilter((IBaseFilter)sampGrabber, aName);
+            DsError.ThrowExceptionForHR(hr);
+
+            hr = aCapGraph.RenderStream(PinCategory.Capture, majorType, aCapFilter, null, (IBaseFilter)sampGrabber);
+            DsError.ThrowExceptionForHR(hr);
+            return sampGrabber;
         }
 
         private static IBaseFilter BindFilter(DsDevice aDevice)
