@@ -25,7 +25,7 @@ display() {
 case "${1:-}" in
 test)
     apt-get update
-    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libgdiplus xvfb xauth socat
+    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libgdiplus libx11-dev xvfb xauth socat
     make -C "$ROOT/stubs"
     dotnet build "$ROOT/002_ExeArgsTest/ExeArgsTest.csproj"
     registry
@@ -34,6 +34,8 @@ test)
     ;;
 ci110)
     registry
+    # The user's application-data folder (%APPDATA%, which Windows always has) for the map buttons' KML files.
+    mkdir -p "${XDG_CONFIG_HOME:-$HOME/.config}"
     source "$ROOT/stubs/env.sh"
     export STANDIN_CAMERA_IMAGE="${STANDIN_CAMERA_IMAGE-$ROOT/stubs/DirectShowLib/sample-canopy.png}"
     export STANDIN_SENSOR_PCM="${STANDIN_SENSOR_PCM-$ROOT/stubs/DirectShowLib/sample-sensors.pcm}"

@@ -66,6 +66,17 @@ namespace CI_110.Tests
         }
 
         [Fact]
+        public void SaveSettings_WritesBackTheLoadedSuntrackDates()
+        {
+            MainForm form = TestApp.NewForm();
+            string file = Path.Combine(TempFolder(), "saved.cfg");
+            form.SaveSettings(file);
+
+            Assert.Contains("Month1               : 6\r\nDay1                 : 21\r\nMonth2               : 12\r\nDay2                 : 21\r\n", File.ReadAllText(file));
+            form.Dispose();
+        }
+
+        [Fact]
         public void LoadSettings_ThrowsForAFileThatLacksAField()
         {
             MainForm form = TestApp.NewForm();

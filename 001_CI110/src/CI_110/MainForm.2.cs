@@ -141,10 +141,8 @@ namespace CI_110
 		private int getSummerSolstice()
 		{
 			DateTime summerSolstice = DateTime.Now;
-			// This counts days from 1 Jan 2000 up to 21 June of the current year. The loop stops
-			// after 7304 days, so any date beyond that range returns 0, which maps back to 1 Jan
-			// 2000.
-			for (int count = 0; count < 7304; count++)
+			// This counts days from 1 Jan 2000 up to 21 June of the current year.
+			for (int count = 0; count < (DateTime.Now.Year - 1999) * 366; count++)
 			{
 				if (new DateTime(2000, 1, 1).AddDays(count).Equals(new DateTime(summerSolstice.Year, 6, 21)))
 				{
@@ -156,12 +154,12 @@ namespace CI_110
 
 		/// <summary>
 		/// This returns the day offset of aDate from 1 Jan 2000, or 0 when the date falls outside
-		/// the 7304-day range. The Equals comparison includes the time of day, so aDate only
+		/// 2000 to the current year. The Equals comparison includes the time of day, so aDate only
 		/// matches when its time part is midnight.
 		/// </summary>
 		private int getSuntrackDays(DateTime aDate)
 		{
-			for (int count = 0; count < 7304; count++)
+			for (int count = 0; count < (DateTime.Now.Year - 1999) * 366; count++)
 			{
 				if (new DateTime(2000, 1, 1).AddDays(count).Equals(aDate))
 				{
@@ -174,7 +172,7 @@ namespace CI_110
 		private int getWinterSolstic()
 		{
 			DateTime winterSolstice = DateTime.Now;
-			for (int count = 0; count < 7304; count++)
+			for (int count = 0; count < (DateTime.Now.Year - 1999) * 366; count++)
 			{
 				if (new DateTime(2000, 1, 1).AddDays(count).Equals(new DateTime(winterSolstice.Year, 12, 21)))
 				{
