@@ -1,4 +1,4 @@
-/* Stands in for user32.dll's RegisterDeviceNotification, and for the device broadcasts behind it:
+/* Stands in for user32.dll's RegisterDeviceNotification and UnregisterDeviceNotification, and for the device broadcasts behind it:
    the first registration starts a watch on the stand-in instrument of stubs/DirectShowLib, which
    counts as plugged in while both files named by STANDIN_CAMERA_IMAGE and STANDIN_SENSOR_PCM (read
    then) exist. When that changes, every registered window gets WM_DEVICECHANGE, posted the way
@@ -95,4 +95,21 @@ void *RegisterDeviceNotificationA(void *recipient, const void *filter, uint32_t 
     registered = n;
     pthread_mutex_unlock(&lock);
     return n;
+}
+
+/* Takes a record of RegisterDeviceNotificationA off the list; nonzero when it was there. */
+int UnregisterDeviceNotification(void *handle)
+{
+    notification **p;
+    int found = 0;
+    pthread_mutex_lock(&lock);
+    for (p = &registered; *p; p = &(*p)->next)
+        if (*p == handle) {
+            *p = ((notification *)handle)->next;
+            free(handle);
+            found = 1;
+            break;
+        }
+    pthread_mutex_unlock(&lock);
+    return found;
 }

@@ -1,7 +1,7 @@
-/* Stands in for kernel32.dll's GlobalAlloc/GlobalLock/GlobalUnlock, and gives native code the
-   Windows file-name rules of winpath.h by wrapping fopen/fopen64 (libgdiplus opens images with
-   fopen) and stat (File.Exists). Loaded with LD_PRELOAD, as Mono looks kernel32.dll's functions
-   up in the process. */
+/* Stands in for kernel32.dll's GlobalAlloc/GlobalLock/GlobalUnlock/GlobalFree, and gives native
+   code the Windows file-name rules of winpath.h by wrapping fopen/fopen64 (libgdiplus opens images
+   with fopen) and stat (File.Exists). Loaded with LD_PRELOAD, as Mono looks kernel32.dll's
+   functions up in the process. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <errno.h>
@@ -49,6 +49,14 @@ int GlobalUnlock(void *mem)
     if (b->locks > 0)
         b->locks--;
     return b->locks != 0;
+}
+
+/* NULL once the block is freed. */
+void *GlobalFree(void *mem)
+{
+    if (mem)
+        free((unsigned char *)mem - offsetof(global_block, data));
+    return NULL;
 }
 
 static FILE *open_mapped(FILE *(*real)(const char *, const char *), const char *path, const char *mode)

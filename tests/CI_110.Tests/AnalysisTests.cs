@@ -68,6 +68,12 @@ namespace CI_110.Tests
             Preview(form, new Rectangle(0, 0, 240, 240));
             Assert.InRange(Number(form, "lblGapFractionValue"), 0.74, 0.76);
             Assert.True(Number(form, "lblLeafAreaValue") < halfLeafLai);
+
+            // The filtered picture lies over the camera picture: a leaf edge stays in its column.
+            Preview(form, new Rectangle(51, 0, 429, 480));
+            shown = TestApp.Get<Bitmap>(form, "m_FilteredImage");
+            Assert.Equal(Color.White.ToArgb(), shown.GetPixel(50, 240).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(51, 240).ToArgb());
             form.Close();
         }
 

@@ -169,6 +169,12 @@ namespace CI_110.Tests
                 PlugIn();
                 SendDeviceChange();
                 Assert.True(DeviceHelper.Enabled);
+
+                // A device built before is kept, and a released one is built again.
+                PictureBox preview = TestApp.Get<PictureBox>(form, "previewPic");
+                Assert.True(DeviceHelper.InitCamera(false, preview));
+                DeviceHelper.Release();
+                Assert.True(DeviceHelper.InitCamera(false, preview));
                 RENTELIO.Capture camera = DeviceHelper.CI110_Device;
                 Assert.NotNull(camera.m_VideoGraph);
 

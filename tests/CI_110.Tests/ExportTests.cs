@@ -78,5 +78,43 @@ namespace CI_110.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void MapButtonsLeaveNoFileForAMissingRecordFileOrWithNothingToMap()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ci110export" + DateTime.Now.Ticks);
+            Directory.CreateDirectory(folder);
+            WriteRecord(folder, "rec1", "2024-03-15 09:30AM", "-122.5", "45.5");
+            File.Delete(Path.Combine(folder, "rec1S.txt"));
+            string blocker = Path.Combine(folder, "file");
+            File.WriteAllText(blocker, "");
+            string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            Directory.CreateDirectory(appData);
+            string[] before = Directory.GetFiles(appData, "CI110_*.kml");
+
+            MainForm form = TestApp.NewForm();
+            try
+            {
+                TestApp.Get<TextBox>(form, "txtOutputFolder").Text = folder;
+                TestApp.Call(form, "BuildReview");
+                var boxes = TestApp.Dialogs(() => TestApp.Call(form, "picGPS2_Click", null, EventArgs.Empty), DialogResult.OK);
+                Assert.Contains(boxes, b => b.StartsWith("Error exporting KML file"));
+                Assert.Equal(Cursors.Default, form.Cursor);
+
+                // picGPS with an output folder that can't be made and no record saved yet.
+                TestApp.Get<TextBox>(form, "txtOutputFolder").Text = Path.Combine(blocker, "sub");
+                Array records = TestApp.Get<Array>(form, "ReviewRecords");
+                TestApp.Set(form, "ReviewRecords", Array.CreateInstance(records.GetType().GetElementType(), 0));
+                TestApp.Set(form, "picGPSEnabled", true);
+                boxes = TestApp.Dialogs(() => TestApp.Call(form, "picGPS_Click", null, EventArgs.Empty), DialogResult.OK);
+                Assert.EndsWith("Error creating output folder", Assert.Single(boxes));
+                Assert.Equal(before, Directory.GetFiles(appData, "CI110_*.kml"));
+            }
+            finally
+            {
+                form.Dispose();
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

@@ -130,6 +130,13 @@ namespace CI_110.Tests
             Assert.Equal(15, Slider(form, "trkZenithStartingAngle"));
             Assert.Equal(60, Slider(form, "trkZenithEndingAngle"));
 
+            // A band wholly inside the old start is taken as dragged.
+            TestApp.Call(form, "picZenithCamera_MouseDown", null, Mouse(240 + 40, 240));
+            TestApp.Call(form, "picZenithCamera_MouseMove", null, Mouse(240 + 5, 240));
+            TestApp.Call(form, "picZenithCamera_MouseUp", null, Mouse(240 + 5, 240));
+            Assert.Equal(1, Slider(form, "trkZenithStartingAngle"));
+            Assert.Equal(12, Slider(form, "trkZenithEndingAngle"));
+
             TestApp.Call(form, "btnResetZenith_Click", null, EventArgs.Empty);
             Assert.Equal(0, Slider(form, "trkZenithStartingAngle"));
             Assert.Equal(75, Slider(form, "trkZenithEndingAngle"));
@@ -146,10 +153,26 @@ namespace CI_110.Tests
             Assert.Equal(90, TestApp.Get<TrackBarPlus>(form, "trkZenithEndingAngle").Maximum);
             TestApp.Get<TrackBarPlus>(form, "trkZenithEndingAngle").Value = 85;
 
+            // On the 90° scale the start is drawn on the 75° scale too: 21° is a 55 px circle.
+            TestApp.Get<TrackBarPlus>(form, "trkZenithStartingAngle").Value = 21;
+            TestApp.Call(form, "testZ");
+            Bitmap shaded = TestApp.Get<Bitmap>(form, "zenithSelectionBitmap");
+            Bitmap camera = TestApp.Get<Bitmap>(form, "m_CameraImage");
+            Assert.NotEqual(camera.GetPixel(290, 240), shaded.GetPixel(290, 240));
+            Assert.Equal(camera.GetPixel(300, 240), shaded.GetPixel(300, 240));
+
             range.Value = 179;
             Assert.Equal(150, range.Value);
             Assert.Equal(75, TestApp.Get<TrackBarPlus>(form, "trkZenithEndingAngle").Maximum);
             Assert.Equal(75, Slider(form, "trkZenithEndingAngle"));
+
+            // A new press of plus steps by one, whatever step a long hold had grown to.
+            TrackBarPlus threshold = TestApp.Get<TrackBarPlus>(form, "trkThreshold");
+            double before = threshold.Value;
+            TestApp.Set(threshold, "increaseInterval", 5.0);
+            TestApp.Call(threshold, "TrackBarPlus_MouseDown", null, Mouse(TestApp.Get<int>(threshold, "plusX") + 1, 60));
+            TestApp.Call(threshold, "mouseFix_Tick", null, EventArgs.Empty);
+            Assert.Equal(before + 1, threshold.Value);
 
             TestApp.Call(form, "btnResetImage_Click", null, EventArgs.Empty);
             Assert.Equal(50, Slider(form, "trkThreshold"));

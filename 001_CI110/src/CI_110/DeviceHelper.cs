@@ -55,7 +55,7 @@ namespace CI_110
                 FilterInfo pFilterInfo;
 
                 m_LifeCam.QueryFilterInfo(out pFilterInfo);
-                if (pFilterInfo.achName.Contains("LifeCam") || pFilterInfo.achName.Contains("2821"))
+                if (pFilterInfo.achName.Contains("LifeCam") || pFilterInfo.achName.Contains("2821") || pFilterInfo.achName.Contains("USB Video Device"))
                 {
                     return m_LifeCam;
                 }
@@ -84,9 +84,9 @@ namespace CI_110
             VideoProcAmpFlags blah;           
             m_Amp.GetRange(VideoProcAmpProperty.Contrast, out min, out max, out step, out def, out blah);
 
-            // The value is the given share of the span between max and min. For example, with a
-            // range of 0 to 255, 50 percent sets 127.
-            m_Amp.Set(VideoProcAmpProperty.Contrast, (int)((max - min) * (aPercentage / 100.0)), VideoProcAmpFlags.Manual);
+            // The value is the given share of the span between max and min, counted from min. For
+            // example, with a range of 0 to 255, 50 percent sets 127.
+            m_Amp.Set(VideoProcAmpProperty.Contrast, min + (int)((max - min) * (aPercentage / 100.0)), VideoProcAmpFlags.Manual);
 
             m_LifeCam.Run(0);
         }        
@@ -248,17 +248,27 @@ namespace CI_110
                                 }
                                 else
                                 {
-                                    // Clearing both indices makes the next call search the device
-                                    // lists again.
+                                    // The capture of the wrong device is let go, and clearing both
+                                    // indices makes the next call search the device lists again.
+                                    CI110_Device.Dispose();
+                                    CI110_Device = null;
                                     m_VideoDeviceNum = -1;
                                     m_AudioDeviceNum = -1;
                                 }
                             }
                             catch (Exception)
                             {
-
+                                // A stored index that no longer fits the lists is searched again
+                                // on the next call.
+                                m_VideoDeviceNum = -1;
+                                m_AudioDeviceNum = -1;
                             }
                         }
+                    }
+                    else
+                    {
+                        // The device built earlier is kept, and it still works.
+                        Enabled = true;
                     }
                 }
             }
@@ -308,6 +318,7 @@ namespace CI_110
                     CI110_Device.Device.Dispose();
                 }
                 CI110_Device.Dispose();
+                CI110_Device = null;
             }
             if (m_VideoPtr != (IntPtr)0)
             {

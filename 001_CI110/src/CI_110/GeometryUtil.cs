@@ -61,14 +61,28 @@ namespace CI_110
                     angle = Math.Atan(angle);
                     angle = 180 + (angle * 180 / Math.PI);
                 }
+                else
+                {
+                    // Straight below the origin
+                    angle = 180;
+                }
+            }
+            else if (xy.X > origin.X)
+            {
+                // Level with the origin: east is 90 and west 270.
+                angle = 90;
+            }
+            else if (xy.X < origin.X)
+            {
+                angle = 270;
             }
 
             return (float)angle;
         }
 
         /// <summary>
-        /// Both branches apply the same test, so the result is Left whenever the angle decreased,
-        /// even across the 0/360 wrap.
+        /// The result is Left when the angle decreased. Near north both angles are turned by 180
+        /// first, so a move across the 0/360 wrap is judged by its short way round.
         /// </summary>
         public static MouseDirection getMouseDirection(float lastDegree, float newDegree)
         {
@@ -82,7 +96,7 @@ namespace CI_110
             }
             else
             {
-                if (lastDegree > newDegree)
+                if ((lastDegree + 180) % 360 > (newDegree + 180) % 360)
                 {
                     return MouseDirection.Left;
                 }

@@ -26,9 +26,9 @@ namespace CI_110
             System.IntPtr lMemoryDC = aGraphics.GetHdc();
             Win32.RECT lRect = new Win32.RECT();
 
-            lRect.Top = aOffsetX;
+            lRect.Left = aOffsetX;
             lRect.Right = aBaseBitmap.Width;
-            lRect.Left = aOffsetY;
+            lRect.Top = aOffsetY;
             lRect.Bottom = aBaseBitmap.Height;
 
             IntPtr hMem = Marshal.AllocHGlobal(Marshal.SizeOf(lMemoryDC));
@@ -60,6 +60,7 @@ namespace CI_110
             medium.pUnkForRelease = null;
             medium.unionmember = lHandle;
             medium.tymed = TYMED.TYMED_HGLOBAL;
+            Win32.GlobalFree(lHandle);
             Marshal.FreeHGlobal(hMem);
         }
 

@@ -304,7 +304,8 @@ namespace CI_110
 			{
 				// Force the display of the previous image
 				picCameraImage.Image = picRecordImage.Image;
-				picCameraImage.CreateGraphics().DrawImageUnscaled(picRecordImage.Image, 0, 0);
+				using (Graphics lGraphics = picCameraImage.CreateGraphics())
+					lGraphics.DrawImageUnscaled(picRecordImage.Image, 0, 0);
 			}
 
 			// Every tab except Record shows the last recorded image in the camera box.
@@ -312,7 +313,8 @@ namespace CI_110
 			{
 				// Force the display of the previous image
 				picCameraImage.Image = picRecordImage.Image;
-				picCameraImage.CreateGraphics().DrawImageUnscaled(picRecordImage.Image, 0, 0);
+				using (Graphics lGraphics = picCameraImage.CreateGraphics())
+					lGraphics.DrawImageUnscaled(picRecordImage.Image, 0, 0);
 			}
 		}
 
@@ -532,7 +534,8 @@ namespace CI_110
 			testA();
 			if (azimuthSelectionBitmap != null)
 			{
-				picAzimuthImage.CreateGraphics().DrawImageUnscaled(azimuthSelectionBitmap, 0, 0);
+				using (Graphics lGraphics = picAzimuthImage.CreateGraphics())
+					lGraphics.DrawImageUnscaled(azimuthSelectionBitmap, 0, 0);
 			}
 		}
 
@@ -547,10 +550,12 @@ namespace CI_110
 			Graphics g = Graphics.FromImage(azimuthSelectionBitmap);
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 			g.DrawImage(m_CameraImage, new Point(0, 0));
+			g.Dispose();
 
 			if (azimuthSelectionBitmap != null)
 			{
-				picAzimuthImage.CreateGraphics().DrawImageUnscaled(azimuthSelectionBitmap, 0, 0);
+				using (Graphics lGraphics = picAzimuthImage.CreateGraphics())
+					lGraphics.DrawImageUnscaled(azimuthSelectionBitmap, 0, 0);
 			}
 		}
 		
@@ -590,6 +595,7 @@ namespace CI_110
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 			g.DrawImage(m_CameraImage, new Point(0, 0));
 			DrawPie(g, (int)trkAzimuthStartingAngle.Value, (int)trkAzimuthEndingAngle.Value);
+			g.Dispose();
 		}
 		
 		private void refreshAzimuthImage_Tick(object sender, System.EventArgs e)
@@ -695,7 +701,8 @@ namespace CI_110
 			{
 				if (zenithSelectionBitmap != null)
 				{
-					picZenithImage.CreateGraphics().DrawImageUnscaled(zenithSelectionBitmap, 0, 0);
+					using (Graphics lGraphics = picZenithImage.CreateGraphics())
+						lGraphics.DrawImageUnscaled(zenithSelectionBitmap, 0, 0);
 				}
 			}
 			else
@@ -711,16 +718,19 @@ namespace CI_110
 				double startDistance = Math.Round(Math.Sqrt(startX * startX + startY * startY), MidpointRounding.AwayFromZero);
 				double endDistance = Math.Round(Math.Sqrt(endX * endX + endY * endY), MidpointRounding.AwayFromZero);
 				// Whichever radius is smaller becomes the starting angle. This keeps start ≤ end
-				// no matter which way the user dragged.
+				// no matter which way the user dragged. The first slider is set again last, as the
+				// other slider's old value may have clamped it.
 				if (startDistance > endDistance)
 				{
 					trkZenithEndingAngle.Value = getZenithDegreesFromRadius(origX, startDistance);
 					trkZenithStartingAngle.Value = getZenithDegreesFromRadius(origX, endDistance);
+					trkZenithEndingAngle.Value = getZenithDegreesFromRadius(origX, startDistance);
 				}
 				else
 				{
 					trkZenithStartingAngle.Value = getZenithDegreesFromRadius(origX, startDistance);
 					trkZenithEndingAngle.Value = getZenithDegreesFromRadius(origX, endDistance);
+					trkZenithStartingAngle.Value = getZenithDegreesFromRadius(origX, startDistance);
 				}
 			}
 			testZ();

@@ -35,11 +35,12 @@ namespace CI_110
             double DFAngle2;
 
             Double dFMax = trkZenithEndingAngle.Value;
-            // On the 90° scale the ending angle is first rescaled onto the 75° scale, so 90 maps
-            // to 75 and the radius is again 236 px rather than 283.
+            // On the 90° scale both angles are first rescaled onto the 75° scale, so 90 maps to
+            // 75 and the radius is again 236 px rather than 283.
             if (trkZenithEndingAngle.Maximum == 90)
             {
                 dFMax = (dFMax / 90.0) * 75.0;
+                DFAngle = Math.Round(Math.PI * ((trkZenithStartingAngle.Value / 90.0) * 75.0), MidpointRounding.AwayFromZero);
             }
             DFAngle2 = Math.Round(Math.PI * dFMax, MidpointRounding.AwayFromZero);
             // The bitmap is created once at 480x480 and reused on every redraw.
@@ -79,6 +80,7 @@ namespace CI_110
                     graphics.AddEllipse(Xfix, YFix, X2Fix, Y2Fix);
                     graphics.AddEllipse(0, 0, 480, 480);
                     g.FillPath(zenithBrush, graphics);
+                    graphics.Dispose();
                 }
                 else
                 {
@@ -90,7 +92,9 @@ namespace CI_110
                         graphics.AddEllipse(Xfix, YFix, X2Fix, Y2Fix);
                         graphics.AddEllipse(0, 0, 480, 480);
 
-                        g.FillPath(new SolidBrush(Color.FromArgb(175, Color.Black)), graphics);
+                        using (SolidBrush lBrush = new SolidBrush(Color.FromArgb(175, Color.Black)))
+                            g.FillPath(lBrush, graphics);
+                        graphics.Dispose();
                     }
                     else
                     {
@@ -100,6 +104,7 @@ namespace CI_110
                         graphics.AddEllipse(Xfix, YFix, X2Fix, Y2Fix);
                         graphics.AddEllipse(0, 0, 480, 480);
                         g.FillPath(zenithBrush, graphics);
+                        graphics.Dispose();
                     }
                 }
             }
@@ -115,6 +120,7 @@ namespace CI_110
                     dGraphicsPath.AddEllipse(Xfix, YFix, X2Fix, Y2Fix);
 
                     g.FillPath(zenithBrush, dGraphicsPath);
+                    dGraphicsPath.Dispose();
                 }
                 else
                 {
@@ -124,7 +130,9 @@ namespace CI_110
                         graphics.AddEllipse(temp, temp2, temp3, temp4);
                         graphics.AddEllipse(Xfix, YFix, X2Fix, Y2Fix);
                         graphics.AddEllipse(0, 0, 480, 480);
-                        g.FillPath(new SolidBrush(Color.FromArgb(175, Color.Black)), graphics);
+                        using (SolidBrush lBrush = new SolidBrush(Color.FromArgb(175, Color.Black)))
+                            g.FillPath(lBrush, graphics);
+                        graphics.Dispose();
                     }
                     else
                     {
@@ -134,13 +142,17 @@ namespace CI_110
                         dGraphicsPath.AddEllipse(Xfix, YFix, X2Fix, Y2Fix);
 
                         g.FillPath(zenithBrush, dGraphicsPath);
+                        dGraphicsPath.Dispose();
                     }
                 }
             }
 
+            g.Dispose();
+
             // Draws directly on the control's surface instead of assigning Image, so the picture
             // box's stored image stays unchanged.
-            picZenithImage.CreateGraphics().DrawImageUnscaled(zenithSelectionBitmap, 0, 0);
+            using (Graphics lGraphics = picZenithImage.CreateGraphics())
+                lGraphics.DrawImageUnscaled(zenithSelectionBitmap, 0, 0);
         }
 
         /// <summary>
@@ -532,12 +544,15 @@ namespace CI_110
                 // same Graphics.
                 g.DrawImage(m_CameraImage, 0, 0);
                 LegacyDLLHelper.DrawBitmap(g, m_CameraImage, true);
+                g.Dispose();
 
                 picRecordImage.Image = m_FilteredImage;
-                picRecordImage.CreateGraphics().DrawImageUnscaled(m_FilteredImage, 0, 0);
+                using (Graphics lGraphics = picRecordImage.CreateGraphics())
+                    lGraphics.DrawImageUnscaled(m_FilteredImage, 0, 0);
 
                 picCameraImage.Image = m_FilteredImage;
-                picCameraImage.CreateGraphics().DrawImageUnscaled(m_FilteredImage, 0, 0);
+                using (Graphics lGraphics = picCameraImage.CreateGraphics())
+                    lGraphics.DrawImageUnscaled(m_FilteredImage, 0, 0);
 
                 // The azimuth and zenith pictures are only replaced when neither selection overlay
                 // is active, so an overlay being edited is not overwritten.
@@ -549,9 +564,11 @@ namespace CI_110
                         // served.
                         MeasurePreview = false;
                         picAzimuthImage.Image = m_FilteredImage;
-                        picAzimuthImage.CreateGraphics().DrawImageUnscaled(m_FilteredImage, 0, 0);
+                        using (Graphics lGraphics = picAzimuthImage.CreateGraphics())
+                            lGraphics.DrawImageUnscaled(m_FilteredImage, 0, 0);
                         picZenithImage.Image = m_FilteredImage;
-                        picZenithImage.CreateGraphics().DrawImageUnscaled(m_FilteredImage, 0, 0);
+                        using (Graphics lGraphics = picZenithImage.CreateGraphics())
+                            lGraphics.DrawImageUnscaled(m_FilteredImage, 0, 0);
                     }
                 }
                 lblLeafAreaValue.Text = LegacyDLL.GetLai().ToString("#0.##");
@@ -577,7 +594,7 @@ namespace CI_110
                 {
                     lblZenithStats.Text += (trkZenithStartingAngle.Value + (zenithDivDegrees * i) + zenithHalfDegrees).ToString("#0.00") + "°\n";
 
-                    double radianCenterLocation = calcStartDegrees + (((double)(i) + 0.5) * zenithHalfDegrees);
+                    double radianCenterLocation = calcStartDegrees + (((double)(i) + 0.5) * zenithDivDegrees);
                     lblAbsorptionStats.Text += LegacyDLL.GetTranmissionEfficient(radianCenterLocation, i).ToString("#0.0000") + "\n";
                     lblRadiationStats.Text += LegacyDLL.GetTranmissionEfficientExpected(radianCenterLocation, i).ToString("#0.0000") + "\n";
                 }
@@ -823,8 +840,10 @@ namespace CI_110
                 foreach (Satellite theSatellite in Program.m_GPSProtocol.GPGSV.Satellites.Values)
                 {
                     double v = Math.Cos(theSatellite.Elevation * Math.PI / 180) * r;
-                    int xPos = (int)(x + (v * Math.Sin(theSatellite.Azimuth * Math.PI / 180)));
-                    int yPos = (int)(y - (v * Math.Cos(theSatellite.Azimuth * Math.PI / 180)));
+                    // xPos and yPos are the top-left corner of a 30 px circle centred on the
+                    // satellite's position.
+                    int xPos = (int)(x + (v * Math.Sin(theSatellite.Azimuth * Math.PI / 180))) - 15;
+                    int yPos = (int)(y - (v * Math.Cos(theSatellite.Azimuth * Math.PI / 180))) - 15;
                     Pen thePen2;
                     if (theSatellite.Used)
                     {
@@ -834,33 +853,51 @@ namespace CI_110
                     {
                         thePen2 = new Pen(Color.Red, 4f);
                     }
-                    // xPos and yPos are the top-left corner of a 30 px circle, so each marker sits
-                    // down and to the right of the satellite's true position.
-                    g.DrawEllipse(new Pen(Color.FromArgb(50, thePen2.Color), 3.0f), xPos, yPos, 30, 30);
-                    g.FillEllipse(new SolidBrush(Color.FromArgb(150, thePen2.Color)), xPos, yPos, 30, 30);
+                    using (Pen lPen = new Pen(Color.FromArgb(50, thePen2.Color), 3.0f))
+                        g.DrawEllipse(lPen, xPos, yPos, 30, 30);
+                    using (SolidBrush lBrush = new SolidBrush(Color.FromArgb(150, thePen2.Color)))
+                        g.FillEllipse(lBrush, xPos, yPos, 30, 30);
+                    thePen2.Dispose();
                     // Signal strength is shown as up to five bars, added above the thresholds 0,
                     // 10, 25, 30 and 90.
                     if (theSatellite.SignalQuality >= 0)
                     {
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.White)), xPos + 5, yPos + 17, 2, 5);
+                        using (SolidBrush lBrush = new SolidBrush(Color.FromArgb(100, Color.White)))
+                            g.FillRectangle(lBrush, xPos + 5, yPos + 17, 2, 5);
                     }
                     if (theSatellite.SignalQuality > 10)
                     {
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(125, Color.White)), (xPos + 5 + 2 + 2), (yPos + 14), 2, 8);
+                        using (SolidBrush lBrush = new SolidBrush(Color.FromArgb(125, Color.White)))
+                            g.FillRectangle(lBrush, (xPos + 5 + 2 + 2), (yPos + 14), 2, 8);
                     }
                     if (theSatellite.SignalQuality > 25)
                     {
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(150, Color.White)), (xPos + 5 + 2 + 2 + 2 + 2), (yPos + 11), 2, 11);
+                        using (SolidBrush lBrush = new SolidBrush(Color.FromArgb(150, Color.White)))
+                            g.FillRectangle(lBrush, (xPos + 5 + 2 + 2 + 2 + 2), (yPos + 11), 2, 11);
                     }
                     if (theSatellite.SignalQuality > 30)
                     {
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(170, Color.White)), (xPos + 5 + 2 + 2 + 2 + 2 + 2 + 2), (yPos + 8), 2, 14);
+                        using (SolidBrush lBrush = new SolidBrush(Color.FromArgb(170, Color.White)))
+                            g.FillRectangle(lBrush, (xPos + 5 + 2 + 2 + 2 + 2 + 2 + 2), (yPos + 8), 2, 14);
                     }
                     if (theSatellite.SignalQuality > 90)
                     {
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(200, Color.White)), (xPos + 5 + 2 + 2 + 2 + 2 + 2 + 2 + 2 + 2), (yPos + 7), 2, 15);
+                        using (SolidBrush lBrush = new SolidBrush(Color.FromArgb(200, Color.White)))
+                            g.FillRectangle(lBrush, (xPos + 5 + 2 + 2 + 2 + 2 + 2 + 2 + 2 + 2), (yPos + 7), 2, 15);
                     }
+                    // The previous sky plot is let go once the new one is shown.
+                    Image lOldImage = picSatellites.Image;
                     picSatellites.Image = theImage;
+                    if (lOldImage != null && lOldImage != theImage)
+                    {
+                        lOldImage.Dispose();
+                    }
+                }
+                g.Dispose();
+                thePen.Dispose();
+                if (picSatellites.Image != theImage)
+                {
+                    theImage.Dispose();
                 }
             }
         }

@@ -204,10 +204,11 @@ namespace CI_110
             lblPARValue.ForeColor = Color.DarkOrange;
 
             // The two image loads are independent, so one missing image does not stop the other
-            // from loading.
+            // from loading. Each is copied, so that its file is not held open.
             try
             {
-                m_FilteredImage = (Bitmap)Bitmap.FromFile(aRecord.ProcessedImageFile);
+                using (Image lImage = Bitmap.FromFile(aRecord.ProcessedImageFile))
+                    m_FilteredImage = new Bitmap(lImage);
             }
             catch (System.Exception e)
             {
@@ -216,7 +217,8 @@ namespace CI_110
 
             try
             {
-                m_CameraImage = (Bitmap)Bitmap.FromFile(aRecord.RawImageFile);
+                using (Image lImage = Bitmap.FromFile(aRecord.RawImageFile))
+                    m_CameraImage = new Bitmap(lImage);
             }
             catch (Exception e)
             {
@@ -618,45 +620,56 @@ namespace CI_110
                 Cursor = Cursors.WaitCursor;
 				// File.CreateText replaces any existing file at the chosen path.
 				StreamWriter sw = File.CreateText(exportDataDialog.FileName);
-                string path = getProgramPath();
-				string header = File.ReadAllText(path + "\\KML\\KML_Header.txt");
-				string kmlPlacemarkHeader = File.ReadAllText(path + "\\KML\\KML_Placemark_Header.txt");
-				string kmlPlacemarkDescription = File.ReadAllText(path + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
-				string kmlPlacemarkFooter = File.ReadAllText(path + "\\KML\\KML_Placemark_Footer.txt");
-				string footer = File.ReadAllText(path + "\\KML\\KML_Footer.txt");
-				string kmlTourHeader = File.ReadAllText(path + "\\KML\\KML_Tour_Header.txt");
-				string kmlTourFlyTo = File.ReadAllText(path + "\\KML\\KML_Tour_FlyTo.txt");
-                string kmlTourFooter = File.ReadAllText(path + "\\KML\\KML_Tour_Footer.txt");
-				sw.Write(header);     
-
-				//Write Placemarks
                 int records = 0;
-				for (int x = 0; x < this.ReviewRecords.Length; x++)
-				{
-					ReviewRecord record = this.ReviewRecords[x];
-					if (!ExcludedReviewRecords.Contains(x))
+                try
+                {
+                    string path = getProgramPath();
+					string header = File.ReadAllText(path + "\\KML\\KML_Header.txt");
+					string kmlPlacemarkHeader = File.ReadAllText(path + "\\KML\\KML_Placemark_Header.txt");
+					string kmlPlacemarkDescription = File.ReadAllText(path + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
+					string kmlPlacemarkFooter = File.ReadAllText(path + "\\KML\\KML_Placemark_Footer.txt");
+					string footer = File.ReadAllText(path + "\\KML\\KML_Footer.txt");
+					string kmlTourHeader = File.ReadAllText(path + "\\KML\\KML_Tour_Header.txt");
+					string kmlTourFlyTo = File.ReadAllText(path + "\\KML\\KML_Tour_FlyTo.txt");
+                    string kmlTourFooter = File.ReadAllText(path + "\\KML\\KML_Tour_Footer.txt");
+					sw.Write(header);     
+
+					//Write Placemarks
+					for (int x = 0; x < this.ReviewRecords.Length; x++)
 					{
-						sw.Write (UpdateKMLTemplate (kmlPlacemarkHeader, record));
-						sw.Write (UpdateKMLTemplate (kmlPlacemarkDescription, record));
-						sw.Write (UpdateKMLTemplate (kmlPlacemarkFooter, record));
-						records++;
+						ReviewRecord record = this.ReviewRecords[x];
+						if (!ExcludedReviewRecords.Contains(x))
+						{
+							sw.Write (UpdateKMLTemplate (kmlPlacemarkHeader, record));
+							sw.Write (UpdateKMLTemplate (kmlPlacemarkDescription, record));
+							sw.Write (UpdateKMLTemplate (kmlPlacemarkFooter, record));
+							records++;
+						}
 					}
-				}
-                //Write Tour
+                    //Write Tour
 
-                sw.Write (kmlTourHeader);
+                    sw.Write (kmlTourHeader);
 
-				for (int x = 0; x < this.ReviewRecords.Length; x++)
-				{
-					ReviewRecord record = this.ReviewRecords[x];         
-					if (!ExcludedReviewRecords.Contains(x))
+					for (int x = 0; x < this.ReviewRecords.Length; x++)
 					{
-						sw.Write(UpdateKMLTemplate(kmlTourFlyTo, record));
+						ReviewRecord record = this.ReviewRecords[x];         
+						if (!ExcludedReviewRecords.Contains(x))
+						{
+							sw.Write(UpdateKMLTemplate(kmlTourFlyTo, record));
+						}
 					}
-				}
-                sw.Write(kmlTourFooter);
-                sw.Write(footer);
-
+                    sw.Write(kmlTourFooter);
+                    sw.Write(footer);
+                }
+                catch (Exception ex)
+                {
+                    // A failed read leaves no partial file behind.
+                    sw.Close();
+                    File.Delete(exportDataDialog.FileName);
+                    Cursor = Cursors.Default;
+                    MessageBox.Show(this, ex.Message, "Error exporting KML file", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 				sw.Close();
 				sw.Dispose();
 				Cursor = Cursors.Default;
@@ -821,16 +834,16 @@ namespace CI_110
             int recordCount = int.Parse(lblReviewRecords.Text) - this.ExcludedReviewRecords.Length;
             if (MessageBox.Show(this,"Are you sure you want to delete these " + recordCount.ToString() + " records?", "Please Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes)
             {
-
+                bool deleted = true;
                 for (int x = 0; x < this.ReviewRecords.Length; x++)
                 {
                     ReviewRecord record = this.ReviewRecords[x];
                     if (!ExcludedReviewRecords.Contains(x))
                     {
-                        DeleteFile(record.DataFile);
-                        DeleteFile(record.ProcessedImageFile);
-                        DeleteFile(record.SettingsFile);
-                        DeleteFile(record.RawImageFile);
+                        deleted &= DeleteFile(record.DataFile);
+                        deleted &= DeleteFile(record.ProcessedImageFile);
+                        deleted &= DeleteFile(record.SettingsFile);
+                        deleted &= DeleteFile(record.RawImageFile);
 
                     }
                     
@@ -839,7 +852,10 @@ namespace CI_110
 				// renumbers the records.
 				this.ExcludedReviewRecords = new int[] {};
 				BuildReview();
-				MessageBox.Show(this, recordCount.ToString() + " records were deleted.  These records can be recovered from the Recycle Bin until it has been emptied.", "Records Deleted", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				if (deleted)
+					MessageBox.Show(this, recordCount.ToString() + " records were deleted.  These records can be recovered from the Recycle Bin until it has been emptied.", "Records Deleted", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				else
+					MessageBox.Show(this, "Some of these records could not be deleted.", "Records Not Deleted", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
         }
 
@@ -847,7 +863,8 @@ namespace CI_110
 		/// Deletes a file to the recycle bin using an unmanaged Windows API call
 		/// </summary>
 		/// <param name="aPath"></param>
-        private void DeleteFile(string aPath)
+		/// <returns>Whether the file was deleted</returns>
+        private bool DeleteFile(string aPath)
         {
             Win32.SHFILEOPSTRUCT fos = new Win32.SHFILEOPSTRUCT();
             fos.wFunc = (uint) Win32.FileFuncFlags.FO_DELETE;
@@ -859,7 +876,7 @@ namespace CI_110
             // path needs two terminators.
             fos.pFrom = aPath + '\0' + '\0';
 
-            Win32.SHFileOperation( ref fos);
+            return Win32.SHFileOperation( ref fos) == 0 && !fos.fAnyOperationsAborted;
         }
 
 		private void pnlBackground2_Paint(object sender, PaintEventArgs e)

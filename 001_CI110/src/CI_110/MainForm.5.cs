@@ -280,9 +280,10 @@ namespace CI_110
 				text3 += "\r\n";
 				text3 = text3 + "Tags: " + this.txtLocationTag.Text + "\r\n";
 				FileInfo fileInfo = new FileInfo(text + "D.txt");
-				StreamWriter streamWriter = fileInfo.CreateText();
-				streamWriter.Write(text3);
-				streamWriter.Close();
+				using (StreamWriter streamWriter = fileInfo.CreateText())
+				{
+					streamWriter.Write(text3);
+				}
 				string text4 = "";
 				text4 = text4 + "Azimuth Divs: " + this.trkAzimuthDivs.Value + "\r\n";
 				text4 = text4 + "Azimuth Starting Angle: " + this.trkAzimuthStartingAngle.Value + "\r\n";
@@ -304,9 +305,10 @@ namespace CI_110
 				text4 = text4 + "PAR Span: " + this.trkPARSpan.Value + "\r\n";
 				text4 += "\r\n";
 				FileInfo fileInfo2 = new FileInfo(text + "S.txt");
-				streamWriter = fileInfo2.CreateText();
-				streamWriter.Write(text4);
-				streamWriter.Close();
+				using (StreamWriter streamWriter = fileInfo2.CreateText())
+				{
+					streamWriter.Write(text4);
+				}
 				if (Settings.Default.ShowFileName)
 				{
 					this.lblSavedFileTitle.Visible = true;
@@ -322,40 +324,58 @@ namespace CI_110
 				this.btnStartStop_Click(null, null);
 			}
 			Cursor.Current = Cursors.Default;
+			// With no record at all (the output folder check above failed before any record was
+			// saved) there is nothing to map.
+			if (this.ReviewRecords.Length == 0)
+			{
+				return;
+			}
 			// The Ticks suffix gives each export its own file, so earlier exports are not
 			// overwritten. This export runs even when the output folder check above failed.
 			string fileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\CI110_" + DateTime.Now.Ticks.ToString() + ".kml";
 			base.Cursor = Cursors.WaitCursor;
 			StreamWriter streamWriter2 = File.CreateText(fileName);
-			string programPath = this.getProgramPath();
-			string value = File.ReadAllText(programPath + "\\KML\\KML_Header.txt");
-			string value2 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Header.txt");
-			string value3 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
-			string value4 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Footer.txt");
-			string value5 = File.ReadAllText(programPath + "\\KML\\KML_Footer.txt");
-			string value6 = File.ReadAllText(programPath + "\\KML\\KML_Tour_Header.txt");
-			string value7 = File.ReadAllText(programPath + "\\KML\\KML_Tour_FlyTo.txt");
-			string value8 = File.ReadAllText(programPath + "\\KML\\KML_Tour_Footer.txt");
-			streamWriter2.Write(value);
-			// Only the first review record gets a placemark here, whether or not it is excluded.
-			// The tour that follows still covers every record that is not excluded.
-			MainForm.ReviewRecord reviewRecord = this.ReviewRecords[0];
-			streamWriter2.Write(this.UpdateKMLTemplate(value2, reviewRecord));
-			streamWriter2.Write(this.UpdateKMLTemplate(value3, reviewRecord));
-			streamWriter2.Write(this.UpdateKMLTemplate(value4, reviewRecord));
-			streamWriter2.Write(value6);
-			for (int k = 0; k < this.ReviewRecords.Length; k++)
+			try
 			{
-				reviewRecord = this.ReviewRecords[k];
-				if (!this.ExcludedReviewRecords.Contains(k))
+				string programPath = this.getProgramPath();
+				string value = File.ReadAllText(programPath + "\\KML\\KML_Header.txt");
+				string value2 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Header.txt");
+				string value3 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
+				string value4 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Footer.txt");
+				string value5 = File.ReadAllText(programPath + "\\KML\\KML_Footer.txt");
+				string value6 = File.ReadAllText(programPath + "\\KML\\KML_Tour_Header.txt");
+				string value7 = File.ReadAllText(programPath + "\\KML\\KML_Tour_FlyTo.txt");
+				string value8 = File.ReadAllText(programPath + "\\KML\\KML_Tour_Footer.txt");
+				streamWriter2.Write(value);
+				// Only the first review record gets a placemark here, whether or not it is excluded.
+				// The tour that follows still covers every record that is not excluded.
+				MainForm.ReviewRecord reviewRecord = this.ReviewRecords[0];
+				streamWriter2.Write(this.UpdateKMLTemplate(value2, reviewRecord));
+				streamWriter2.Write(this.UpdateKMLTemplate(value3, reviewRecord));
+				streamWriter2.Write(this.UpdateKMLTemplate(value4, reviewRecord));
+				streamWriter2.Write(value6);
+				for (int k = 0; k < this.ReviewRecords.Length; k++)
 				{
-					streamWriter2.Write(this.UpdateKMLTemplate(value7, reviewRecord));
+					reviewRecord = this.ReviewRecords[k];
+					if (!this.ExcludedReviewRecords.Contains(k))
+					{
+						streamWriter2.Write(this.UpdateKMLTemplate(value7, reviewRecord));
+					}
 				}
+				// The tour footer must come before the document footer, because the tour is nested
+				// inside the document.
+				streamWriter2.Write(value8);
+				streamWriter2.Write(value5);
 			}
-			// The tour footer must come before the document footer, because the tour is nested
-			// inside the document.
-			streamWriter2.Write(value8);
-			streamWriter2.Write(value5);
+			catch (Exception ex)
+			{
+				// A failed read leaves no partial file behind.
+				streamWriter2.Close();
+				File.Delete(fileName);
+				base.Cursor = Cursors.Default;
+				MessageBox.Show(this, ex.Message, "Error exporting KML file", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
+			}
 			streamWriter2.Close();
 			streamWriter2.Dispose();
 			base.Cursor = Cursors.Default;
@@ -384,42 +404,54 @@ namespace CI_110
 			string fileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\CI110_" + DateTime.Now.Ticks.ToString() + ".kml";
 			base.Cursor = Cursors.WaitCursor;
 			StreamWriter streamWriter = File.CreateText(fileName);
-			string programPath = this.getProgramPath();
-			string value = File.ReadAllText(programPath + "\\KML\\KML_Header.txt");
-			string value2 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Header.txt");
-			string value3 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
-			string value4 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Footer.txt");
-			string value5 = File.ReadAllText(programPath + "\\KML\\KML_Footer.txt");
-			string value6 = File.ReadAllText(programPath + "\\KML\\KML_Tour_Header.txt");
-			string value7 = File.ReadAllText(programPath + "\\KML\\KML_Tour_FlyTo.txt");
-			string value8 = File.ReadAllText(programPath + "\\KML\\KML_Tour_Footer.txt");
-			streamWriter.Write(value);
-			// num counts the placemarks written and is not used afterwards.
-			int num = 0;
-			// All placemarks are written first, then one tour over the same non-excluded records.
-			// Changing this order would put placemarks inside the tour section.
-			for (int i = 0; i < this.ReviewRecords.Length; i++)
+			try
 			{
-				MainForm.ReviewRecord reviewRecord = this.ReviewRecords[i];
-				if (!this.ExcludedReviewRecords.Contains(i))
+				string programPath = this.getProgramPath();
+				string value = File.ReadAllText(programPath + "\\KML\\KML_Header.txt");
+				string value2 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Header.txt");
+				string value3 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
+				string value4 = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Footer.txt");
+				string value5 = File.ReadAllText(programPath + "\\KML\\KML_Footer.txt");
+				string value6 = File.ReadAllText(programPath + "\\KML\\KML_Tour_Header.txt");
+				string value7 = File.ReadAllText(programPath + "\\KML\\KML_Tour_FlyTo.txt");
+				string value8 = File.ReadAllText(programPath + "\\KML\\KML_Tour_Footer.txt");
+				streamWriter.Write(value);
+				// num counts the placemarks written and is not used afterwards.
+				int num = 0;
+				// All placemarks are written first, then one tour over the same non-excluded records.
+				// Changing this order would put placemarks inside the tour section.
+				for (int i = 0; i < this.ReviewRecords.Length; i++)
 				{
-					streamWriter.Write(this.UpdateKMLTemplate(value2, reviewRecord));
-					streamWriter.Write(this.UpdateKMLTemplate(value3, reviewRecord));
-					streamWriter.Write(this.UpdateKMLTemplate(value4, reviewRecord));
-					num++;
+					MainForm.ReviewRecord reviewRecord = this.ReviewRecords[i];
+					if (!this.ExcludedReviewRecords.Contains(i))
+					{
+						streamWriter.Write(this.UpdateKMLTemplate(value2, reviewRecord));
+						streamWriter.Write(this.UpdateKMLTemplate(value3, reviewRecord));
+						streamWriter.Write(this.UpdateKMLTemplate(value4, reviewRecord));
+						num++;
+					}
 				}
+				streamWriter.Write(value6);
+				for (int j = 0; j < this.ReviewRecords.Length; j++)
+				{
+					MainForm.ReviewRecord reviewRecord2 = this.ReviewRecords[j];
+					if (!this.ExcludedReviewRecords.Contains(j))
+					{
+						streamWriter.Write(this.UpdateKMLTemplate(value7, reviewRecord2));
+					}
+				}
+				streamWriter.Write(value8);
+				streamWriter.Write(value5);
 			}
-			streamWriter.Write(value6);
-			for (int j = 0; j < this.ReviewRecords.Length; j++)
+			catch (Exception ex)
 			{
-				MainForm.ReviewRecord reviewRecord2 = this.ReviewRecords[j];
-				if (!this.ExcludedReviewRecords.Contains(j))
-				{
-					streamWriter.Write(this.UpdateKMLTemplate(value7, reviewRecord2));
-				}
+				// A failed read leaves no partial file behind.
+				streamWriter.Close();
+				File.Delete(fileName);
+				base.Cursor = Cursors.Default;
+				MessageBox.Show(this, ex.Message, "Error exporting KML file", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
-			streamWriter.Write(value8);
-			streamWriter.Write(value5);
 			streamWriter.Close();
 			streamWriter.Dispose();
 			base.Cursor = Cursors.Default;

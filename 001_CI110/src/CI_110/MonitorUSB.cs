@@ -11,10 +11,23 @@ namespace CI_110
 	{
 		public event EventHandler OnUSBDeviceChange;
 
+		// The registration made for this window, undone when the window is disposed
+		private IntPtr notificationHandle = IntPtr.Zero;
+
 		public MonitorUSB()
 		{
 			// Registers for messaging from USB/HID devices
 			this.RegisterHidNotification();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (this.notificationHandle != IntPtr.Zero)
+			{
+				Win32.UnregisterDeviceNotification(this.notificationHandle);
+				this.notificationHandle = IntPtr.Zero;
+			}
+			base.Dispose(disposing);
 		}
 
 		// Handles the messages that are sent to the window
@@ -51,11 +64,11 @@ namespace CI_110
 			dev_BROADCAST_DEVICEINTERFACE.dbcc_reserved = 0;
 			dev_BROADCAST_DEVICEINTERFACE.dbcc_classguid = Win32.GUID_DEVINTERFACE_HID;
 			dev_BROADCAST_DEVICEINTERFACE.dbcc_name = 0;
-			// The unmanaged buffer is never freed. The returned notification handle is not kept,
-			// so registration lasts for the life of the window.
+			// The filter is only read during the call, so its unmanaged buffer is freed after it.
 			IntPtr intPtr = Marshal.AllocHGlobal(num);
 			Marshal.StructureToPtr(dev_BROADCAST_DEVICEINTERFACE, intPtr, true);
-			Win32.RegisterDeviceNotification(this.Handle, intPtr, 0);
+			this.notificationHandle = Win32.RegisterDeviceNotification(this.Handle, intPtr, 0);
+			Marshal.FreeHGlobal(intPtr);
 		}
 	}
 }

@@ -38,6 +38,9 @@ namespace CI_110
         [return: MarshalAs(UnmanagedType.Bool)]
         public static extern bool GlobalUnlock(IntPtr hMem);
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern IntPtr GlobalFree(IntPtr hMem);
+
         [StructLayout(LayoutKind.Sequential)]
         public struct DEV_BROADCAST_DEVICEINTERFACE
         {
@@ -52,6 +55,9 @@ namespace CI_110
 
         [DllImport("user32.dll", SetLastError = true)]
         public static extern IntPtr RegisterDeviceNotification(IntPtr hRecipient, IntPtr NotificationFilter, int Flags);
+
+        [DllImport("user32.dll", SetLastError = true)]
+        public static extern bool UnregisterDeviceNotification(IntPtr Handle);
 
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct SHFILEOPSTRUCT

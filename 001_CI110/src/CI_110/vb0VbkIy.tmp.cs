@@ -152,9 +152,10 @@ namespace CI_110
                 // find it by this exact prefix.
                 contents = contents + "Tags: " + this.txtLocationTag.Text + "\r\n";
                
-                System.IO.StreamWriter writer = new System.IO.FileInfo(str + "D.txt").CreateText();
-                writer.Write(contents);
-                writer.Close();
+                using (System.IO.StreamWriter writer = new System.IO.FileInfo(str + "D.txt").CreateText())
+                {
+                    writer.Write(contents);
+                }
 
                 string settings = "";
                 settings = settings + "Azimuth Divs: " + this.trkAzimuthDivs.Value + "\r\n";
@@ -177,9 +178,10 @@ namespace CI_110
                 settings = settings + "PAR Span: " + this.trkPARSpan.Value + "\r\n";
                 settings = settings + "\r\n";
 
-                writer = new System.IO.FileInfo(str + "S.txt").CreateText();
-                writer.Write(settings);
-                writer.Close();
+                using (System.IO.StreamWriter writer = new System.IO.FileInfo(str + "S.txt").CreateText())
+                {
+                    writer.Write(settings);
+                }
                 if (CI_110.Properties.Settings.Default.ShowFileName)
                 {
                     this.lblSavedFileTitle.Visible = true;
@@ -301,9 +303,9 @@ namespace CI_110
                     this.trkLongitude.Value = double.Parse(this.readSettingsField(str, "Longitude             : "));
                 }
                 // Month and day are put into the current year before conversion. A Feb 29 entry
-                // throws in non-leap years.
-                this.suntrackDate1 = this.getSuntrackDays(new DateTime(DateTime.Now.Year, int.Parse(this.readSettingsField(str, "Month1               : ")), int.Parse(this.readSettingsField(str, "Day1                 : "))));
-                this.suntrackDate2 = this.getSuntrackDays(new DateTime(DateTime.Now.Year, int.Parse(this.readSettingsField(str, "Month2               : ")), int.Parse(this.readSettingsField(str, "Day2                 : "))));
+                // becomes Mar 1 in non-leap years.
+                this.suntrackDate1 = this.getSuntrackDays(new DateTime(DateTime.Now.Year, int.Parse(this.readSettingsField(str, "Month1               : ")), 1).AddDays(int.Parse(this.readSettingsField(str, "Day1                 : ")) - 1));
+                this.suntrackDate2 = this.getSuntrackDays(new DateTime(DateTime.Now.Year, int.Parse(this.readSettingsField(str, "Month2               : ")), 1).AddDays(int.Parse(this.readSettingsField(str, "Day2                 : ")) - 1));
                 // Records the loaded values as the "last" ones, so later change checks compare
                 // against the file rather than the earlier state.
                 this.lastSunflecksZero = this.trkSunflecksZero.Value;
@@ -590,7 +592,7 @@ namespace CI_110
                     try
                     {
                         object obj3 = key2.GetValue("AudioPath");
-                        if (((int)obj3) != 5)
+                        if (((int)obj3) != 2)
                         {
                             key2.SetValue("AudioPath", 2, Microsoft.Win32.RegistryValueKind.DWord);
                         }
@@ -598,6 +600,7 @@ namespace CI_110
                     catch (Exception)
                     {
                     }
+                    key2.Close();
                 }
                 try
                 {
@@ -619,8 +622,10 @@ namespace CI_110
                     catch (Exception)
                     {
                     }
+                    key2.Close();
                 }
             }
+            key.Close();
         }
 
         private void btnAdvancedNext_Click(object sender, EventArgs e)

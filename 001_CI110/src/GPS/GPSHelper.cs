@@ -137,9 +137,9 @@ namespace GPS
 					for (int j = 0; j < array2.Length; j++)
 					{
 						int num = array2[j];
-						// Setting abort stops further probes, but the loops still run to the end
-						// without doing anything.
-						if (!GPSHelper.abort)
+						// Setting abort or finding the GPS stops further probes, but the loops still
+						// run to the end without doing anything.
+						if (!GPSHelper.abort && GPSHelper.GPSPort == null)
 						{
 							GPSHelper.Connect(aPort, num);
 						}

@@ -23,6 +23,7 @@ namespace TrackbarTest
             set
             {
                 mTitle = value;
+                lblDescription.Text = mTitle;
                 Invalidate();
             }
         }
@@ -122,10 +123,12 @@ namespace TrackbarTest
                 {
                     mValue = value;
 
+                    // A new value text raises ValueChanged through lblValue_TextChanged already.
+                    string lText = lblValue.Text;
                     DrawEverything();
                     Invalidate();
                     
-                    if (ValueChanged != null)
+                    if (ValueChanged != null && lblValue.Text == lText)
                     {
                         ValueChanged(this, new EventArgs());
                     }
@@ -196,6 +199,7 @@ namespace TrackbarTest
                 drawingGraphics.Dispose();
                 e.Graphics.DrawImageUnscaled(tempBitmap, 0, 0);
                 // Keeps a copy of this frame for the next paint.
+                tempBitmap.Dispose();
                 tempBitmap = (Bitmap)buffer.Clone();
             }                       
         }
@@ -297,6 +301,7 @@ namespace TrackbarTest
                 sliderWidth = sliderImage.Width;
                 sliderHeight = sliderImage.Height;
                 g.DrawImage(sliderImage, sliderX, sliderY);
+                g.Dispose();
 
                 Invalidate();
             }
@@ -343,7 +348,7 @@ namespace TrackbarTest
         /// </summary>
         private void PaintSmart()
         {
-            if (lastValue != currentPercentage || buffer == null)
+            if (lastValue != mValue || buffer == null)
             {
                 paintingEnabled.Enabled = true;
 
@@ -366,7 +371,10 @@ namespace TrackbarTest
                     if (sliderDown)
                     {
                         sliderDown = false;
-                        sliderImage = new Bitmap(CI_110.Properties.Resources.BlankUp_Vista);
+                        sliderImage.Dispose();
+                        sliderImage = CI_110.Properties.Resources.BlankUp_Vista;
+                        if (buffer != null)
+                            buffer.Dispose();
                         buffer = null;
                         PaintSmart();
                     }
@@ -375,12 +383,15 @@ namespace TrackbarTest
                         if (!reduceValue.Enabled)
                         {
                             // Steps once straight away, then repeats after 300 ms; resetting the
-                            // step to -1 makes the next tick pick it again from the mask.
+                            // step to -1 first makes this step pick it again from the mask.
+                            reduceInterval = -1;
                             reduceValue_Tick(null, null);
                             reduceValue.Interval = 300;
                             reduceValue.Enabled = true;
-                            reduceInterval = -1;
-                            minusImage = new Bitmap(CI_110.Properties.Resources.MinusDown_Vista);
+                            minusImage.Dispose();
+                            minusImage = CI_110.Properties.Resources.MinusDown_Vista;
+                            if (buffer != null)
+                                buffer.Dispose();
                             buffer = null;
                             PaintSmart();
                         }
@@ -389,11 +400,14 @@ namespace TrackbarTest
                     {
                         if (!increaseValue.Enabled)
                         {
+                            increaseInterval = -1;
                             increaseValue_Tick(null, null);
                             increaseValue.Interval = 300;
                             increaseValue.Enabled = true;
-                            increaseInterval = -1;
-                            plusImage = new Bitmap(CI_110.Properties.Resources.PlusDown_Vista);
+                            plusImage.Dispose();
+                            plusImage = CI_110.Properties.Resources.PlusDown_Vista;
+                            if (buffer != null)
+                                buffer.Dispose();
                             buffer = null;
                             PaintSmart();
                         }
@@ -404,7 +418,10 @@ namespace TrackbarTest
                     if (!sliderDown)
                     {
                         sliderDown = true;
-                        sliderImage = new Bitmap(CI_110.Properties.Resources.BlankDown_Vista);
+                        sliderImage.Dispose();
+                        sliderImage = CI_110.Properties.Resources.BlankDown_Vista;
+                        if (buffer != null)
+                            buffer.Dispose();
                         buffer = null;
                         PaintSmart();
                     }
@@ -489,6 +506,8 @@ namespace TrackbarTest
             // Divides by Maximum alone, not by the range; DrawEverything works out the bar
             // position again from the range.
             currentPercentage = mValue / mMaximum;
+            if (buffer != null)
+                buffer.Dispose();
             buffer = null;
             PaintSmart();
 
@@ -547,6 +566,8 @@ namespace TrackbarTest
             }
 
             currentPercentage = mValue / mMaximum;
+            if (buffer != null)
+                buffer.Dispose();
             buffer = null;
             PaintSmart();
 
@@ -574,9 +595,14 @@ namespace TrackbarTest
             increaseValue.Enabled = false;
             reduceValue.Enabled = false;
             sliderDown = false;
+            sliderImage.Dispose();
             sliderImage = CI_110.Properties.Resources.BlankUp_Vista;
+            plusImage.Dispose();
             plusImage = CI_110.Properties.Resources.PlusUp_Vista;
+            minusImage.Dispose();
             minusImage = CI_110.Properties.Resources.MinusUp_Vista;
+            if (buffer != null)
+                buffer.Dispose();
             buffer = null;
             PaintSmart();
         }

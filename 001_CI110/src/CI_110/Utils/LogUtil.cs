@@ -82,7 +82,7 @@ namespace CI_110.Utils
             {
                 cpuCounterSystem = new PerformanceCounter();
                 cpuCounterSystem.CategoryName = "Processor";
-                cpuCounterSystem.CounterName = "% Processor Time";
+                cpuCounterSystem.CounterName = "% Privileged Time";
                 cpuCounterSystem.InstanceName = "_Total";
             }
             if (cpuCounterUser == null)
