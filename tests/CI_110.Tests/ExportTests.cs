@@ -71,39 +71,22 @@ namespace CI_110.Tests
                     Assert.Contains("R.PNG\"", description);
                     Assert.Matches(@"^-122\.\d,45\.\d,30$", placemark.SelectSingleNode("k:Point/k:coordinates", ns).InnerText);
                 }
-            }
-            finally
-            {
-                form.Dispose();
-                Directory.Delete(folder, true);
-            }
-        }
 
-        [Fact]
-        public void MapButtonsLeaveNoFileForAMissingRecordFileOrWithNothingToMap()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "ci110export" + DateTime.Now.Ticks);
-            Directory.CreateDirectory(folder);
-            WriteRecord(folder, "rec1", "2024-03-15 09:30AM", "-122.5", "45.5");
-            File.Delete(Path.Combine(folder, "rec1S.txt"));
-            string blocker = Path.Combine(folder, "file");
-            File.WriteAllText(blocker, "");
-            string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            Directory.CreateDirectory(appData);
-            string[] before = Directory.GetFiles(appData, "CI110_*.kml");
-
-            MainForm form = TestApp.NewForm();
-            try
-            {
-                TestApp.Get<TextBox>(form, "txtOutputFolder").Text = folder;
-                TestApp.Call(form, "BuildReview");
+                // Records without their settings files: the export stops with an error box and
+                // leaves no file behind.
+                foreach (string settings in Directory.GetFiles(folder, "*S.txt"))
+                {
+                    File.Delete(settings);
+                }
                 var boxes = TestApp.Dialogs(() => TestApp.Call(form, "picGPS2_Click", null, EventArgs.Empty), DialogResult.OK);
                 Assert.Contains(boxes, b => b.StartsWith("Error exporting KML file"));
                 Assert.Equal(Cursors.Default, form.Cursor);
+                Assert.Equal(before, Directory.GetFiles(appData, "CI110_*.kml"));
 
                 // picGPS with an output folder that can't be made and no record saved yet.
+                string blocker = Path.Combine(folder, "file");
+                File.WriteAllText(blocker, "");
                 TestApp.Get<TextBox>(form, "txtOutputFolder").Text = Path.Combine(blocker, "sub");
-                Array records = TestApp.Get<Array>(form, "ReviewRecords");
                 TestApp.Set(form, "ReviewRecords", Array.CreateInstance(records.GetType().GetElementType(), 0));
                 TestApp.Set(form, "picGPSEnabled", true);
                 boxes = TestApp.Dialogs(() => TestApp.Call(form, "picGPS_Click", null, EventArgs.Empty), DialogResult.OK);
